@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class DontDestroyObjectOnLoad : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+		if(GameObject.FindGameObjectsWithTag("ZZMusic").Length > 1)
+		{
+			Destroy(GameObject.FindGameObjectWithTag("ZZMusic"));
+		}
+
+		if(PlayerPrefs.GetInt("music") == 1)
+		{
+			Destroy(gameObject);
+		}
+
+		DontDestroyOnLoad(gameObject);
+
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		if(Application.loadedLevelName == "04NewCityLow")
+
+		{
+			Destroy(gameObject);
+		}
+	
+	}
+}
