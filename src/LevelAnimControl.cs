@@ -58,6 +58,7 @@ public class LevelAnimControl : MonoBehaviour {
 
 		if(timer <= 0 && !once){
 			once = true;
+			StartCoroutine(LoadGamePlay());
 
 		}
 

@@ -166,6 +166,16 @@ public class MissionSystem : MonoBehaviour
 				gimmeMoney += 20;
 			}
 		}
+		
+		if(levelStarted == true && updateOnce == false)
+		{
+			levelEndMenu.SetActive(true);
+			updateOnce = true;
+		}
+		if(levelEndMenu.activeSelf == true)
+		{
+			LevelEndCalculations();
+		}
 	}
 	public static bool giveSomeMoney;
 	

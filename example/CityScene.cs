@@ -1,0 +1,4 @@
+// Builder of the gameplay scene (to be written).
+static class CityScene {
+	public static void Build() { Traffic.Build(); }
+}

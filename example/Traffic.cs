@@ -1,0 +1,4 @@
+// The city traffic part of the gameplay scene (to be written).
+static class Traffic {
+	public static void Build() { }
+}
