@@ -12,37 +12,50 @@ public static class Shell {
 	public static string Run(string line) {
 		string[] w = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0) return "";
-		string rest = w.Length > 1 ? line.Trim().Substring(line.Trim().IndexOf(' ') + 1) : "";
+		int i = 1;
 		switch (w[0]) {
 		case "frames": Host.Frames(int.Parse(w[1])); break;
 		case "load":
 			int index;
-			if (int.TryParse(w[1], out index)) Application.LoadLevel(index); else Application.LoadLevel(w[1]);
+			if (int.TryParse(w[1], out index)) Application.LoadLevel(index); else Application.LoadLevel(Rest(w, 1));
 			Host.Frame();
 			break;
-		case "click": Send(w[1], "OnClick", null); break;
-		case "press": Send(w[1], "OnPress", true); break;
-		case "release": Send(w[1], "OnPress", false); break;
-		case "drag": Send(w[1], "OnDrag", new Vector2(Num(w[2]), 0)); break;
-		case "type": Find(w[1]).GetComponent<UILabel>().text = rest.Substring(w[1].Length).Trim(); break;
+		case "click": Send(Take(w, ref i), "OnClick", null); break;
+		case "press": Send(Take(w, ref i), "OnPress", true); break;
+		case "release": Send(Take(w, ref i), "OnPress", false); break;
+		case "drag": Send(Take(w, ref i), "OnDrag", new Vector2(Num(w[i]), 0)); break;
+		case "type": Take(w, ref i).GetComponent<UILabel>().text = Rest(w, i); break;
 		case "trigger":
-			string message = w[3] == "enter" ? "OnTriggerEnter" : w[3] == "stay" ? "OnTriggerStay" : "OnTriggerExit";
-			Find(w[1]).SendMessage(message, Find(w[2]).collider, SendMessageOptions.DontRequireReceiver);
+			GameObject go = Take(w, ref i), other = Take(w, ref i);
+			string message = w[i] == "enter" ? "OnTriggerEnter" : w[i] == "stay" ? "OnTriggerStay" : "OnTriggerExit";
+			go.SendMessage(message, other.collider, SendMessageOptions.DontRequireReceiver);
 			break;
-		case "call": Find(w[1]).SendMessage(w[2], SendMessageOptions.DontRequireReceiver); break;
+		case "call": Take(w, ref i).SendMessage(w[i], SendMessageOptions.DontRequireReceiver); break;
 		case "key": Host.KeyDown(Key(w[1])); break;
 		case "hold": Host.Hold(Key(w[1]), true); break;
 		case "unhold": Host.Hold(Key(w[1]), false); break;
 		case "touches": Host.touchCount = int.Parse(w[1]); break;
 		case "tilt": Host.acceleration = new Vector3(Num(w[1]), 0, 0); break;
 		case "mouse": Host.MouseMove(Num(w[1]), Num(w[2])); break;
-		case "gui": Host.GuiClick(rest); break;
-		case "show": return w.Length > 1 ? Show(Find(w[1])) : Show();
+		case "gui": Host.GuiClick(Rest(w, 1)); break;
+		case "show": return w.Length > 1 ? Show(Find(Rest(w, 1))) : Show();
+		case "gizmos": return string.Join("\n", Host.DrawGizmos().Select(g => g.shape + " " + g.from + " " + g.to + " " + g.color));
 		case "prefs": return string.Join("\n", Host.Prefs().Select(p => p.Key + " = " + p.Value));
 		case "quit": Host.Quit(); break;
 		default: return "unknown command: " + w[0];
 		}
 		return "";
+	}
+
+	static string Rest(string[] w, int from) { return string.Join(" ", w.Skip(from)); }
+
+	// The longest run of words from w[i] on that names an object (names may hold spaces); i moves past it.
+	static GameObject Take(string[] w, ref int i) {
+		for (int n = w.Length - i; n > 1; n--) {
+			string name = string.Join(" ", w.Skip(i).Take(n));
+			if (Host.Objects().Exists(g => g.name == name)) { i += n; return Find(name); }
+		}
+		return Find(w[i++]);
 	}
 
 	static float Num(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
@@ -56,8 +69,7 @@ public static class Shell {
 		return go;
 	}
 
-	static void Send(string name, string message, object arg) {
-		GameObject go = Find(name);
+	static void Send(GameObject go, string message, object arg) {
 		UICamera.hoveredObject = go;
 		if (arg == null) go.SendMessage(message, SendMessageOptions.DontRequireReceiver);
 		else go.SendMessage(message, arg, SendMessageOptions.DontRequireReceiver);
@@ -77,10 +89,11 @@ public static class Shell {
 
 	static string Show(GameObject go) {
 		StringBuilder sb = new StringBuilder(go.name + (go.activeInHierarchy ? " active" : " inactive") + " at " + go.transform.position + " euler " + go.transform.eulerAngles + "\n");
-		foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>()) {
-			sb.Append("  " + mb.GetType().Name + (mb.enabled ? "" : " (disabled)") + "\n");
-			foreach (FieldInfo f in mb.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
-				sb.Append("    " + f.Name + " = " + Value(f.GetValue(mb)) + "\n");
+		foreach (Behaviour b in go.GetComponents<Behaviour>()) {
+			sb.Append("  " + b.GetType().Name + (b.enabled ? "" : " (disabled)") + "\n");
+			if (b is MonoBehaviour)
+				foreach (FieldInfo f in b.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+					sb.Append("    " + f.Name + " = " + Value(f.GetValue(b)) + "\n");
 		}
 		return sb.ToString().TrimEnd();
 	}

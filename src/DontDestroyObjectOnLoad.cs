@@ -23,7 +23,7 @@ public class DontDestroyObjectOnLoad : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		if(Application.loadedLevelName == "04NewCityLow")
+		if(Application.loadedLevelName == "04NewCityLow" || Application.loadedLevelName == "04NewCityLowPro")
 
 		{
 			Destroy(gameObject);

@@ -324,6 +324,7 @@ public class MissionSystem : MonoBehaviour
 							tempTotalMoney += 200 * (currentLevel + 1);
 						}
 						else{
+							tempTotalMoney = tempMoney + PlayerPrefs.GetInt("totalMoney");
 							if(cashSound3 == false)
 							{
 								Camera.main.audio.PlayOneShot(cashRegisterSound);

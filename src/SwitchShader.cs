@@ -8,7 +8,7 @@ public class SwitchShader : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	
-		if(Application.loadedLevelName == "03Garage")
+		if(Application.loadedLevelName == "03Garage" || Application.loadedLevelName == "03GaragePro")
 		{
 			gameObject.renderer.material.shader = reflectiveShader;
 		}
