@@ -290,6 +290,16 @@ public class MenuTests {
 		Assert.Equal("04NewCityLowPro", Application.loadedLevelName);
 	}
 
+	[Fact]	// Pro: the menu music stops in Pro gameplay as in Lite, and the Pro garage's cars get the reflective shader.
+	public void ProMusicAndGarageShader() {
+		At("00MainMenu", true, ("currentLevel", 1));
+		Game.Do("frames 2\nload 06LevelAnimPro\nframes 310");
+		Assert.Equal("04NewCityLowPro", Application.loadedLevelName);
+		Assert.False(Has("ZZMusic"));
+		At("03GaragePro", true);
+		Assert.Equal("Reflective/Diffuse", Game.Obj("Car0").renderer.material.shader.name);
+	}
+
 	[Fact]	// Pro main menu: Pro flag saved, Pro link hidden, first-coins reward shown; noads turns off the interstitial and the mission-select banner.
 	public void ProFlagsAndNoAds() {
 		AdMobAndroid.bannerShown = false;
