@@ -1,5 +1,6 @@
 // Helpers for the scene builders: what the scene file and the inspector would give the scripts.
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 
@@ -44,6 +45,12 @@ static class Build {
 		GameObject go = Obj(name, null, tag);
 		foreach (Type t in scripts) go.AddComponent(t);
 		return Host.Prefab(go);
+	}
+
+	// Build.Wire for every script on these objects.
+	public static void WireAll(IEnumerable<GameObject> objects) {
+		foreach (GameObject g in objects)
+			foreach (MonoBehaviour m in g.GetComponents<MonoBehaviour>()) Wire(m);
 	}
 
 	// Fills each null public field of script that holds a GameObject or component with the scene

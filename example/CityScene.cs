@@ -131,8 +131,7 @@ static class CityScene {
 		lang.lblScore = Lbl("lblScoreCaption"); lang.lblMoney = Lbl("lblMoneyCaption"); lang.lblTime = Lbl("lblTimeCaption"); lang.lblTotalMoney = Lbl("lblTotalMoneyCaption");
 		Obj("GameFlow").GetComponent<GameFlow>().arrow = Obj("Arrow");
 		Obj("Driver").GetComponent<CharacterAnimation>().steeringWheel = Obj("SteeringWheel");
-		foreach (GameObject go in Host.Objects().Except(kept))
-			foreach (MonoBehaviour m in go.GetComponents<MonoBehaviour>()) B.Wire(m);
+		B.WireAll(Host.Objects().Except(kept));
 
 		Traffic.Build();
 	}

@@ -44,7 +44,7 @@ static class MenuScenes {
 		control.isPro = Scenes.pro;
 		control.proButton = pro;
 		ui.AddComponent<MainMenuAvatarControl>();
-		WireScene();
+		Build.WireAll(Host.Objects());
 	}
 
 	// Mission select (Lite and Pro): mission picture, title, score and lock, the buttons, banner, loading page.
@@ -75,7 +75,7 @@ static class MenuScenes {
 		control.lblScoreStatic = score;
 		control.selectMission = select.GetComponent<UIButton>();
 		control.sprtSelectMission = select.GetComponent<UISprite>();
-		WireScene();
+		Build.WireAll(Host.Objects());
 	}
 
 	// Store: the packs' buy buttons, billing and its listener.
@@ -87,7 +87,7 @@ static class MenuScenes {
 		string[] labels = { "lbl_back", "lbl_20kMoney", "lbl_40kMoney", "lbl_100kMoney", "lbl_150kMoney", "lbl_allCars", "lbl_allLevels", "lbl_restore", "lbl_restore2", "lbl_noads" };
 		for (int i = 0; i < buttons.Length; i++) Btn(buttons[i], ui, labels[i], typeof(StoreButtonControl));
 		ui.AddComponent<StoreMenuLanguage>();
-		WireScene();
+		Build.WireAll(Host.Objects());
 	}
 
 	// Garage (Lite and Pro): the cars on the turntable, the orbiting camera, price, money and the buttons.
@@ -134,7 +134,7 @@ static class MenuScenes {
 		ui.AddComponent<GarageLanguage>();
 		AudioClip cash = new AudioClip { name = "cashRegister" };
 		foreach (GameObject g in Host.Objects()) if (g.GetComponent<GarageButtonControl>() != null) g.GetComponent<GarageButtonControl>().cashRegisterSound = cash;
-		WireScene();
+		Build.WireAll(Host.Objects());
 	}
 
 	// Settings: control, music, sound and graphics toggles with their captions; back.
@@ -151,7 +151,7 @@ static class MenuScenes {
 		Build.Label("lblGraphicStatic", ui);
 		Btn("btnGraphic", ui, "lblGraphicDynamic", typeof(SettingsMenuButtonControl));
 		ui.AddComponent<SettingsMenuControl>();
-		WireScene();
+		Build.WireAll(Host.Objects());
 	}
 
 	// Level intro (Lite and Pro): the car and driver spawn points, the animated camera, passing cars, the helper and talk panel.
@@ -173,7 +173,7 @@ static class MenuScenes {
 		control.carObject = Cars("Car", 14);
 		control.carObjectPro = Cars("CarPro", 20);
 		control.manObject = Build.Prefab("Driver");
-		WireScene();
+		Build.WireAll(Host.Objects());
 	}
 
 	// The UI root of a menu, with the analytics component that logs the screen.
@@ -212,11 +212,5 @@ static class MenuScenes {
 		GameObject[] cars = new GameObject[n];
 		for (int i = 0; i < n; i++) cars[i] = Build.Prefab(name + i);
 		return cars;
-	}
-
-	// The inspector links: every script's empty object fields from the scene objects of the same name.
-	static void WireScene() {
-		foreach (GameObject g in Host.Objects())
-			foreach (MonoBehaviour m in g.GetComponents<MonoBehaviour>()) Build.Wire(m);
 	}
 }

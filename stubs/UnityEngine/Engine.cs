@@ -184,7 +184,8 @@ namespace UnityEngine {
 	}
 
 	public static class QualitySettings {
-		static int level = 3;
+		static int level;
+		static QualitySettings() => Reset();
 		public static string[] names => new[] { "Fastest", "Fast", "Simple", "Good", "Beautiful", "Fantastic" };
 		public static int GetQualityLevel() => level;
 		public static void SetQualityLevel(int index) => SetQualityLevel(index, true);
@@ -194,16 +195,18 @@ namespace UnityEngine {
 
 	// Device values: plain, set them from the host.
 	public static class SystemInfo {
-		public static int systemMemorySize { get; set; } = 2048;
-		public static int processorCount { get; set; } = 4;
-		public static int graphicsMemorySize { get; set; } = 512;
-		public static bool supportsAccelerometer { get; set; } = true;
+		public static int systemMemorySize { get; set; }
+		public static int processorCount { get; set; }
+		public static int graphicsMemorySize { get; set; }
+		public static bool supportsAccelerometer { get; set; }
+		static SystemInfo() => Reset();
 		internal static void Reset() { systemMemorySize = 2048; processorCount = 4; graphicsMemorySize = 512; supportsAccelerometer = true; }
 	}
 
 	public static class Screen {
-		public static int width { get; set; } = 800;
-		public static int height { get; set; } = 480;
+		public static int width { get; set; }
+		public static int height { get; set; }
+		static Screen() => Reset();
 		internal static void Reset() { width = 800; height = 480; }
 	}
 }

@@ -263,10 +263,7 @@ namespace UnityEngine {
 			var root = CopyTree(src, null, map);
 			root.name = src.name + "(Clone)";
 			foreach (var v in map.Values.ToArray())
-				if (v is Component k && !(k is Transform))
-					for (var t = k.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
-						foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-							f.SetValue(k, Deep(f.GetValue(k), map));
+				if (v is Component k && !(k is Transform)) DeepFields(k, map);
 			root.transform.lp = position ?? src.transform.position;
 			root.transform.lr = position.HasValue ? rotation : src.transform.rotation;
 			Sync(root);
@@ -311,12 +308,16 @@ namespace UnityEngine {
 			}
 			if (type.IsDefined(typeof(SerializableAttribute), false) && type.Assembly != typeof(object).Assembly && !(v is Delegate)) {
 				var k = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(v, null);
-				for (var t = type; t != null && t != typeof(object); t = t.BaseType)
-					foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-						f.SetValue(k, Deep(f.GetValue(k), map));
+				DeepFields(k, map);
 				return k;
 			}
 			return v;
+		}
+		// Deep for each field that the copy's own classes declare (the engine's base classes hold none to copy)
+		static void DeepFields(object k, Dictionary<object, object> map) {
+			for (var t = k.GetType(); t != typeof(object) && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
+				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					f.SetValue(k, Deep(f.GetValue(k), map));
 		}
 		internal static void Kill(Object o) {
 			if (o == null) return;
