@@ -40,9 +40,17 @@ public class GoogleIABEventListener : MonoBehaviour {
 			PlayerPrefs.SetInt("noads", 1);
 		}
 		PlayerPrefs.Save();
+		clearPurchase();
 	}
 
 	void purchaseFailedEvent (string error) {
 		Debug.Log("purchaseFailedEvent: " + error);
+		clearPurchase();
+	}
+
+	// Each purchase gives only what its own button set.
+	static void clearPurchase () {
+		moneyAmount = 0;
+		allCars = allLevels = noads = false;
 	}
 }

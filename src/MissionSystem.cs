@@ -166,6 +166,15 @@ public class MissionSystem : MonoBehaviour
 				gimmeMoney += 20;
 			}
 		}
+		else if(currentLevelPhase == 1 && updateOnce == false)
+		{
+			isAmbulance = currentLevel == 1 || currentLevel == 3 || currentLevel == 8;
+			levelTime = 1;
+			levelTimes[currentLevel] = 0200;
+			levelStarted = true;
+			moveCars = true;
+			updateOnce = true;
+		}
 		
 		if(levelStarted == true && updateOnce == false)
 		{

@@ -70,6 +70,20 @@ public class CityTests {
 		Assert.Empty(Host.exceptions);
 	}
 
+	[Fact] // Mission 1 (Pro, an ambulance mission) starts after the intro: clock and heart run; its end saves (200+2)*20+50 as level2Score and opens mission 2.
+	public void Mission1LevelEndOpensMission2() {
+		City(("isPro", 1), ("currentLevel", 1), ("level1Score", 1));
+		Game.Do("frames 60");
+		Assert.Equal("3", Game.Text("lblLevelTime"));
+		Assert.True(On("smallHearth") || On("bigHearth"));
+		Game.Do("trigger PlayerTrigger LevelEndTrigger enter\nframes 200");
+		Assert.Equal(4090, PlayerPrefs.GetInt("level2Score"));
+		Game.Do("click btnChangeMission\nframes 2\nclick btnNextMission\nframes 1\nclick btnNextMission\nframes 1");
+		Assert.Equal("RUSH HOUR", Game.Text("levelTitle"));
+		Assert.False(Active("sprtLock"));
+		Assert.Empty(Host.exceptions);
+	}
+
 	[Fact] // Mission 0 pays a bonus (70 coins, coin shown for a second) at level time 10, then every 20 s.
 	public void Mission0BonusEvery20Seconds() {
 		City(("totalMoney", 0));

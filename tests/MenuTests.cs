@@ -28,10 +28,18 @@ public class MenuTests {
 
 	static void Clean() { Assert.Empty(Host.exceptions); }
 
-	// The billing plug-in's success event: its backing field, used by the test alone to pay a purchase.
+	// The billing plug-in's events: their backing fields, used by the tests alone to pay a purchase.
 	static readonly FieldInfo succeeded = typeof(GoogleIABManager).GetField("purchaseSucceededEvent", BindingFlags.Static | BindingFlags.NonPublic);
+	static readonly FieldInfo failed = typeof(GoogleIABManager).GetField("purchaseFailedEvent", BindingFlags.Static | BindingFlags.NonPublic);
 
-	static void Paid(string sku) { ((Action<GooglePurchase>)succeeded.GetValue(null))(new GooglePurchase { productId = sku }); }
+	// Taps a buy button with the store answering paid: the stand-in's unpaid answer is held back and a success raised in its place.
+	static void Paid(string button, string sku) {
+		object unpaid = failed.GetValue(null);
+		failed.SetValue(null, null);
+		Game.Do("click " + button + "\nframes 1");
+		failed.SetValue(null, unpaid);
+		((Action<GooglePurchase>)succeeded.GetValue(null))(new GooglePurchase { productId = sku });
+	}
 
 	[Fact]	// Job 1: splash → main menu with push, analytics and music; the music survives loads and stays single; Loading → main menu; a weak device → low quality.
 	public void Job1_StartUp() {
@@ -206,18 +214,27 @@ public class MenuTests {
 	public void StorePaidPurchaseCredits() {
 		succeeded.SetValue(null, null);	// listeners of earlier tests' stores, left by Host.Reset
 		At("02Store", true, ("totalMoney", 100));
-		Game.Do("frames 1\nclick btnBuy03\nframes 1");
-		Paid("100k_moneyp");
+		Game.Do("frames 1");
+		Paid("btnBuy03", "100k_moneyp");
 		Assert.Equal(100100, Pref("totalMoney"));
-		Game.Do("click btnBuyAllCar\nframes 1");
-		Paid("open_allcarp");
+		Paid("btnBuyAllCar", "open_allcarp");
 		Assert.Equal(100100, Pref("totalMoney"));
 		Assert.True(Enumerable.Range(1, 16).All(i => Pref("car" + i) == 1));
-		Game.Do("click btnNoAds\nframes 1");
-		Paid("no_ads");
+		Paid("btnNoAds", "no_ads");
 		Game.Do("click btnBack\nframes 2");
 		Assert.Equal(1, Pref("noads"));
 		Assert.Equal(1, Pref("disableAds"));
+		Clean();
+	}
+
+	[Fact]	// A failed ALL CARS purchase leaves nothing behind: a paid coin pack after it gives only its coins.
+	public void StoreFailedPurchaseIsNotCarriedOver() {
+		succeeded.SetValue(null, null);
+		At("02Store", false, ("totalMoney", 100));
+		Game.Do("frames 1\nclick btnBuyAllCar\nframes 1");
+		Paid("btnBuy01", "20k_money");
+		Assert.Equal(20100, Pref("totalMoney"));
+		Assert.Equal(0, Pref("car1"));
 		Clean();
 	}
 
