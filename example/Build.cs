@@ -5,10 +5,10 @@ using System.Reflection;
 using UnityEngine;
 
 static class Build {
-	// A scene object named as the scripts look it up, under parent, with a tag and active state.
+	// A scene object named as the scripts look it up, under parent (at its local origin, as in a scene file), with a tag and active state.
 	public static GameObject Obj(string name, GameObject parent = null, string tag = null, bool active = true) {
 		GameObject go = new GameObject(name);
-		if (parent != null) go.transform.parent = parent.transform;
+		if (parent != null) go.transform.SetParent(parent.transform, false);
 		if (tag != null) go.tag = tag;
 		if (!active) go.SetActive(false);
 		return go;

@@ -42,6 +42,8 @@ static class CityScene {
 
 		// HUD
 		ui = B.Obj("UI Root");
+		B.Add<GoogleAnalyticsV3>("googleAnalytics", ui);
+		ui.AddComponent<AnalyticsControl>();
 		foreach (string s in new[] { "Gas Pad", "Brake Pad", "GearUp", "GearDown", "btnCamera" }) B.Button(s, ui, typeof(Press));
 		B.Button("SteeringWheel", ui, typeof(SteeringWheelController));
 		B.Button("btnHorn", ui, typeof(HornControl)).GetComponent<HornControl>().horn = Clip("horn");

@@ -36,8 +36,8 @@ static class MenuScenes {
 		pro.SetActive(false);
 		Build.Sprite("layer7Pro", ui, "layer7Pro").gameObject.SetActive(false);
 		Build.Sprite("rewardMoney", ui, "rewardMoney").gameObject.SetActive(false);
-		Btn("btnRacingClub", ui, null, typeof(RacingClubLink));
-		Btn("btnCityDriving2", ui, null, typeof(RacingClubLink));
+		Bind(Btn("btnRacingClub", ui, null, typeof(RacingClubLink)), "OpenRacingClub");
+		Bind(Btn("btnCityDriving2", ui, null, typeof(RacingClubLink)), "OpenCityDriving2");
 		AvatarMenu(ui);
 		ui.AddComponent<MainMenuLanguage>();
 		MainMenuControl control = ui.AddComponent<MainMenuControl>();
@@ -200,6 +200,11 @@ static class MenuScenes {
 		Build.Label("lblUsernameInput", menu);
 		Btn("btnSelectAvatar", menu, null, typeof(LevelSelectButtonControl));
 		Btn("btnClose", menu, "lblAvatarOkey", typeof(LevelSelectButtonControl));
+	}
+
+	// The button's onClick runs that method of its RacingClubLink, as bound in the scene.
+	static void Bind(GameObject button, string method) {
+		button.GetComponent<UIButton>().onClick.Add(new EventDelegate(button.GetComponent<RacingClubLink>(), method));
 	}
 
 	static void LoadingPage(GameObject ui) {

@@ -1,6 +1,7 @@
 // The player's commands, one a line: each does what a touch, key, tilt or physics contact would do.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -37,6 +38,12 @@ public static class Shell {
 		case "touches": Host.touchCount = int.Parse(w[1]); break;
 		case "tilt": Host.acceleration = new Vector3(Num(w[1]), 0, 0); break;
 		case "mouse": Host.MouseMove(Num(w[1]), Num(w[2])); break;
+		case "pointer": Host.mousePosition = new Vector3(Num(w[1]), Num(w[2]), 0); break;
+		case "button": Host.MouseButton(int.Parse(w[1]), w[2] == "down"); break;
+		case "set":
+			GameObject target = Take(w, ref i);
+			Set(target, w[i], w.Skip(i + 1).ToArray());
+			break;
 		case "gui": Host.GuiClick(Rest(w, 1)); break;
 		case "show": return w.Length > 1 ? Show(Find(Rest(w, 1))) : Show();
 		case "gizmos": return string.Join("\n", Host.DrawGizmos().Select(g => g.shape + " " + g.from + " " + g.to + " " + g.color));
@@ -53,18 +60,38 @@ public static class Shell {
 	static GameObject Take(string[] w, ref int i) {
 		for (int n = w.Length - i; n > 1; n--) {
 			string name = string.Join(" ", w.Skip(i).Take(n));
-			if (Host.Objects().Exists(g => g.name == name)) { i += n; return Find(name); }
+			if (Named(name).Any()) { i += n; return Find(name); }
 		}
 		return Find(w[i++]);
+	}
+
+	// NAME: the objects of that name, active ones first; NAME#K: the K-th object of that name (from 1).
+	static IEnumerable<GameObject> Named(string name) {
+		int k = name.LastIndexOf('#'), n;
+		if (k > 0 && int.TryParse(name.Substring(k + 1), out n)) return Host.Objects().Where(g => g.name == name.Substring(0, k)).Skip(n - 1).Take(1);
+		return Host.Objects().Where(g => g.name == name).OrderBy(g => g.activeInHierarchy ? 0 : 1);
+	}
+
+	// What the editor's inspector does: sets a public field of a script on go to a number, a Vector3 (x y z) or a prefab (its Resources name).
+	static void Set(GameObject go, string field, string[] value) {
+		foreach (MonoBehaviour m in go.GetComponents<MonoBehaviour>()) {
+			FieldInfo f = m.GetType().GetField(field);
+			if (f == null) continue;
+			if (f.FieldType == typeof(Vector3)) f.SetValue(m, new Vector3(Num(value[0]), Num(value[1]), Num(value[2])));
+			else if (f.FieldType == typeof(GameObject)) f.SetValue(m, Resources.Load(value[0]) as GameObject);
+			else f.SetValue(m, Convert.ChangeType(Num(value[0]), f.FieldType));
+			return;
+		}
+		throw new ArgumentException("no field " + field + " on " + go.name);
 	}
 
 	static float Num(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
 	static KeyCode Key(string s) { return (KeyCode)Enum.Parse(typeof(KeyCode), s, true); }
 
-	// The active object of that name first, else an inactive one.
+	// The active object of that name first, else an inactive one (or the K-th of NAME#K).
 	public static GameObject Find(string name) {
-		GameObject go = Host.Objects().Where(g => g.name == name).OrderBy(g => g.activeInHierarchy ? 0 : 1).FirstOrDefault();
+		GameObject go = Named(name).FirstOrDefault();
 		if (go == null) throw new ArgumentException("no object named " + name);
 		return go;
 	}
@@ -75,9 +102,9 @@ public static class Shell {
 		else go.SendMessage(message, arg, SendMessageOptions.DontRequireReceiver);
 	}
 
-	// The screen: every active label's text and sprite's name.
+	// The screen: the quality level and sound pause, every active label's text and sprite's name.
 	static string Show() {
-		StringBuilder sb = new StringBuilder("scene " + Application.loadedLevelName + "\n");
+		StringBuilder sb = new StringBuilder("scene " + Application.loadedLevelName + " (quality " + QualitySettings.GetQualityLevel() + ", AudioListener.pause " + (AudioListener.pause ? "on" : "off") + ")\n");
 		foreach (GameObject go in Host.Objects().Where(g => g.activeInHierarchy)) {
 			UILabel l = go.GetComponent<UILabel>();
 			UISprite s = go.GetComponent<UISprite>();
@@ -89,12 +116,21 @@ public static class Shell {
 
 	static string Show(GameObject go) {
 		StringBuilder sb = new StringBuilder(go.name + (go.activeInHierarchy ? " active" : " inactive") + " at " + go.transform.position + " euler " + go.transform.eulerAngles + "\n");
+		if (go.renderer != null) sb.Append("  " + go.renderer.GetType().Name + " shader = " + Value(go.renderer.sharedMaterial == null ? null : go.renderer.sharedMaterial.shader) + "\n");
 		foreach (Behaviour b in go.GetComponents<Behaviour>()) {
 			sb.Append("  " + b.GetType().Name + (b.enabled ? "" : " (disabled)") + "\n");
+			if (b is AudioSource a) {
+				sb.Append("    clip = " + Value(a.clip) + (a.isPlaying ? ", playing" : ", not playing") + "\n");
+				foreach (var shot in Host.oneShots.Where(s => s.source == a).TakeLast(1)) sb.Append("    last one-shot = " + Value(shot.clip) + "\n");
+			}
+			if (b is UIWidget widget) sb.Append("    alpha = " + Value(widget.alpha) + "\n");
 			if (b is MonoBehaviour)
 				foreach (FieldInfo f in b.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
 					sb.Append("    " + f.Name + " = " + Value(f.GetValue(b)) + "\n");
 		}
+		// the image effects' work in the last frame, where go is a camera that draws through them
+		foreach (var blit in Host.blits.Where(x => x.camera != null && x.camera.gameObject == go))
+			sb.Append("  Graphics.Blit shader = " + Value(blit.mat == null ? null : blit.mat.shader) + ", _RampTex = " + Value(blit.mat == null ? null : blit.mat.GetTexture("_RampTex")) + "\n");
 		return sb.ToString().TrimEnd();
 	}
 

@@ -160,12 +160,12 @@ public class DemoTests {
 		StartSample();
 		ColorCorrectionEffect fx = Game.Get<ColorCorrectionEffect>("MainCamera");
 		Game.Do("frames 2");
-		Assert.Equal(2, Host.blits.Count);
-		Assert.Same(fx.textureRamp, Host.blits[1].mat.GetTexture("_RampTex"));
-		Assert.Same(fx.shader, Host.blits[1].mat.shader);
+		Assert.Single(Host.blits);
+		Assert.Same(fx.textureRamp, Host.blits[0].mat.GetTexture("_RampTex"));
+		Assert.Same(fx.shader, Host.blits[0].mat.shader);
 		fx.textureRamp = new Texture2D(256, 1);
 		Game.Do("frames 1");
-		Assert.Same(fx.textureRamp, Host.blits[2].mat.GetTexture("_RampTex"));
+		Assert.Same(fx.textureRamp, Host.blits[0].mat.GetTexture("_RampTex"));
 		Assert.Empty(Host.exceptions);
 	}
 

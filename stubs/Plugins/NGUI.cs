@@ -1,5 +1,7 @@
 // Stands in for the NGUI user-interface kit: widgets keep their text, sprite, alpha, size and anchors; no layout, no drawing.
-// Clicks are delivered by the host, which sets UICamera.hoveredObject and sends OnClick/OnPress/OnDrag to the object.
+// Clicks are delivered by the host, which sets UICamera.hoveredObject and sends OnClick/OnPress/OnDrag to the object;
+// a UIButton then runs its onClick bindings.
+using System.Collections.Generic;
 using UnityEngine;
 
 public class UIWidget : MonoBehaviour {
@@ -8,6 +10,7 @@ public class UIWidget : MonoBehaviour {
 		public float relative;
 		public float absolute;
 		public void Set(float relative, float absolute) { this.relative = relative; this.absolute = absolute; }
+		public override string ToString() { return "relative " + relative + ", absolute " + absolute; }
 	}
 
 	public AnchorPoint leftAnchor = new AnchorPoint();
@@ -31,7 +34,22 @@ public class UISprite : UIWidget {
 	public string spriteName = "";
 }
 
+// NGUI's event binding: a public method of a target script, called by name.
+public class EventDelegate {
+	public MonoBehaviour target;
+	public string methodName;
+
+	public EventDelegate(MonoBehaviour target, string methodName) { this.target = target; this.methodName = methodName; }
+
+	public static void Execute(List<EventDelegate> list) {
+		foreach (EventDelegate d in list) d.target.GetType().GetMethod(d.methodName).Invoke(d.target, null);
+	}
+}
+
 public class UIButton : MonoBehaviour {
+	public List<EventDelegate> onClick = new List<EventDelegate>();
+
+	void OnClick() { if (enabled) EventDelegate.Execute(onClick); }
 }
 
 public class UICamera : MonoBehaviour {

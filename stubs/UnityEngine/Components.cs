@@ -91,7 +91,6 @@ namespace UnityEngine {
 	public class MeshFilter : Component { }
 
 	public class Shader : Object {
-		public bool isSupported => true;
 		public static Shader Find(string name) {
 			if (!Host.shaders.TryGetValue(name, out var s)) Host.shaders[name] = s = new Shader { name = name };
 			return s;
@@ -125,7 +124,7 @@ namespace UnityEngine {
 
 	public static class Graphics {
 		public static void Blit(Texture source, RenderTexture dest) => Blit(source, dest, null);
-		public static void Blit(Texture source, RenderTexture dest, Material mat) => Host.blits.Add((source, dest, mat));
+		public static void Blit(Texture source, RenderTexture dest, Material mat) => Host.blits.Add((source, dest, mat, Host.drawing));
 	}
 
 	public static class Gizmos {

@@ -21,8 +21,9 @@
 //   GuiClick(text)             the next GUI.Button with that caption returns true (dropped at frame end)
 //   DrawGizmos()               calls OnDrawGizmos on the scene scripts, as the editor would; returns gizmos
 //   Prefs()                    every PlayerPrefs key and value
-//   blits (Graphics.Blit), gizmos (Gizmos.Draw*), oneShots (AudioSource.PlayOneShot), ignoredCollisions
-//                              (Physics.IgnoreCollision), exceptions (thrown by scripts: logged, kept, frame goes on)
+//   blits (Graphics.Blit of the last frame, with the camera drawing), gizmos (Gizmos.Draw*), oneShots
+//                              (AudioSource.PlayOneShot), ignoredCollisions (Physics.IgnoreCollision), exceptions
+//                              (thrown by scripts: logged, kept, frame goes on)
 // While a scene builder runs, Awake/OnEnable wait until it returns, so builders may wire fields after AddComponent.
 using System;
 using System.Collections;
@@ -36,7 +37,7 @@ namespace UnityEngine {
 		public static float step = 1f / 30f;
 		public static string prefsPath;
 		public static string resourcesPath = Path.Combine(AppContext.BaseDirectory, "Resources");
-		public static readonly List<(Texture source, RenderTexture dest, Material mat)> blits = new List<(Texture, RenderTexture, Material)>();
+		public static readonly List<(Texture source, RenderTexture dest, Material mat, Camera camera)> blits = new List<(Texture, RenderTexture, Material, Camera)>();
 		public static readonly List<(string shape, Vector3 from, Vector3 to, float radius, Color color)> gizmos = new List<(string, Vector3, Vector3, float, Color)>();
 		public static readonly List<(AudioSource source, AudioClip clip)> oneShots = new List<(AudioSource, AudioClip)>();
 		public static readonly List<(Collider a, Collider b)> ignoredCollisions = new List<(Collider, Collider)>();
@@ -50,6 +51,7 @@ namespace UnityEngine {
 		internal static List<Coroutine> cos = new List<Coroutine>();
 		internal static List<string> guiClicks = new List<string>();
 		internal static int building, pendingLoad = -1;
+		internal static Camera drawing;
 		internal static List<AsyncOperation> pendingOps = new List<AsyncOperation>();
 		internal static bool inFixed;
 		static double fixedAcc;
@@ -210,8 +212,9 @@ namespace UnityEngine {
 
 		// ---- the renderer stand-in: image effects on enabled cameras
 		static void Render() {
+			blits.Clear();
 			foreach (var g in scene.ToArray()) {
-				var cam = g.GetComponent<Camera>();
+				var cam = drawing = g.GetComponent<Camera>();
 				if (cam == null || !cam.enabled || !g.activeInHierarchy) continue;
 				var fx = g.comps.OfType<MonoBehaviour>().Where(m => m.enabledCalled && Method(m.GetType(), "OnRenderImage") != null).ToList();
 				var src = new RenderTexture(Screen.width, Screen.height, 24);
@@ -221,6 +224,7 @@ namespace UnityEngine {
 					src = dst;
 				}
 			}
+			drawing = null;
 		}
 
 		// ---- coroutines
