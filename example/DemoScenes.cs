@@ -60,6 +60,7 @@ static class DemoScenes {
 		walker.moveSpeed = 8;
 		sphere.AddComponent<UnitGrav>().unitGravity = planet;
 		Build.Obj("SlowArea", null, "ZZSlowArea").AddComponent<BoxCollider>().isTrigger = true;
+		Build.Obj("StopArea", null, "ZZcarStop").AddComponent<BoxCollider>().isTrigger = true;
 	}
 
 	// A waypoint prefab: mesh, renderer with its material, collider.

@@ -7,7 +7,7 @@ public class DontDestroyObjectOnLoad : MonoBehaviour {
 	
 		if(GameObject.FindGameObjectsWithTag("ZZMusic").Length > 1)
 		{
-			Destroy(GameObject.FindGameObjectWithTag("ZZMusic"));
+			Destroy(gameObject);
 		}
 
 		if(PlayerPrefs.GetInt("music") == 1)

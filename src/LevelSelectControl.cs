@@ -51,6 +51,7 @@ public class LevelSelectControl : MonoBehaviour {
 		if (currentMission == 0) {
 			missionImage.spriteName = "Bölüm-1";
 			canGoMission = true;
+			selectMission.enabled = true;
 			sprtLock.SetActive(false);
 			lblScoreDynamic.text = "" + PlayerPrefs.GetInt("level1Score");
 			sprtSelectMission.spriteName = "Görevi-Seç";

@@ -78,6 +78,8 @@ public class MoveNPC : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
+		firstStartTimer -= Time.deltaTime;
+		if (firstStartTimer <= 0) firstStartCheck = true;	// stop areas count once the first 10 s are over
 		if (findWaypointAgain)
 		{
 			if (wpoints.CrossWPs.Count > 0)

@@ -9,7 +9,7 @@ public class TaxiLevelTrafikGenerateControl : MonoBehaviour {
 	
 	void Start () {
 		timer = Random.Range (1, 15);
-		carNum = Random.Range (0, 5);
+		carNum = Random.Range (0, cars.Length);
 	}
 	
 	void Update () {
@@ -22,7 +22,7 @@ public class TaxiLevelTrafikGenerateControl : MonoBehaviour {
 			Destroy (instance, 70);	
 			carNum ++;
 			
-			if(carNum >= 4){
+			if(carNum >= cars.Length){
 				carNum = 0;
 			}
 			timer = Random.Range (15 , 45);

@@ -53,7 +53,7 @@ public class DemoTests {
 		Assert.Empty(Host.exceptions);
 	}
 
-	[Fact]	// Job 12: the bots walk the network; the spherical bot turns its up to the planet; a slow area slows a bot.
+	[Fact]	// Job 12: the bots walk the network; the spherical bot turns its up to the planet; a slow area slows a bot, a stop area stops it.
 	public void Job12_BotsWalkTheNetwork() {
 		Random.seed = 1;
 		Game.Start("Waypoints");
@@ -72,6 +72,8 @@ public class DemoTests {
 		Assert.Equal(6, Game.Get<MoveNPC>("Bot").moveSpeed);
 		Game.Do("trigger Bot SlowArea exit");
 		Assert.Equal(10, Game.Get<MoveNPC>("Bot").moveSpeed);
+		Game.Do("trigger Bot StopArea enter");
+		Assert.Equal(0, Game.Get<MoveNPC>("Bot").moveSpeed);
 		Assert.Empty(Host.exceptions);
 	}
 

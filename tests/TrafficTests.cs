@@ -36,14 +36,15 @@ public class TrafficTests {
 		Assert.Empty(Host.exceptions);
 	}
 
-	[Fact] // A ZZ car's speed: the nearest sensor wins (stop, level 3, 2, 1), scaled by the fast or slow zone; only ZZCars trip sensors.
+	[Fact] // A ZZ car's speed: the nearest sensor wins (stop, level 3, 2, 1), scaled by the fast or slow zone; only ZZCars trip sensors, and one still inside keeps it tripped.
 	public void ZZSpeedFollowsSensorsAndZones() {
 		City();
 		var car = Game.Get<ZZTrafficCarController>("ZZCar1");
 		var steps = new (string cmd, float speed)[] {
 			("ZZCar1 ZZTrafficArea enter", 8), ("ZZCar1 ZZSpeedZoneFast enter", 14), ("ZZCar1SensorSlow1 ZZCar2 enter", 9),
 			("ZZCar1SensorSlow2 ZZCar2 enter", 6), ("ZZCar1SensorSlow3 ZZCar2 enter", 4), ("ZZCar1SensorStop ZZCar2 enter", 0),
-			("ZZCar1SensorStop ZZCar2 exit", 4), ("ZZCar1 ZZSpeedZoneFast exit", 3), ("ZZCar1 ZZSpeedZoneSlow enter", 2),
+			("ZZCar1SensorStop ZZCar3 enter", 0), ("ZZCar1SensorStop ZZCar2 exit", 0), ("ZZCar1SensorStop ZZCar3 exit", 4),
+			("ZZCar1 ZZSpeedZoneFast exit", 3), ("ZZCar1 ZZSpeedZoneSlow enter", 2),
 			("ZZCar1SensorSlow3 ZZCar2 exit", 2), ("ZZCar1SensorSlow2 ZZCar2 exit", 3), ("ZZCar1SensorSlow1 ZZCar2 exit", 4),
 			("ZZCar1SensorStop StreetLights enter", 4), ("ZZCar1 ZZSpeedZoneSlow exit", 8) };
 		foreach (var s in steps) {
@@ -143,18 +144,17 @@ public class TrafficTests {
 		Assert.Empty(Host.exceptions);
 	}
 
-	[Fact] // The taxi-level generator sends its prefabs in turn (wrapping before the fifth) and each car lasts 70 s.
+	[Fact] // The taxi-level generator sends its prefabs in turn (the bus, then the fifth, the truck) and each car lasts 70 s.
 	public void TaxiGeneratorCyclesItsCars() {
+		Random.seed = 1;
 		City();
 		var gen = Game.Get<TaxiLevelTrafikGenerateControl>("TaxiTrafficGenerator");
-		string[] kinds = { "TRF_Car(Clone)", "TRF_Van(Clone)", "TRF_Taxi(Clone)", "TRF_Bus(Clone)", "TRF_Truck(Clone)" };
 		Game.Do("frames " + (int)(gen.timer * 30 + 2));
 		GameObject first = Host.Objects().Single(g => g.name.EndsWith("(Clone)") && g.transform.eulerAngles.y > 179);
 		float wait = gen.timer;
 		Game.Do("frames " + (int)(wait * 30 + 2));
 		GameObject second = Host.Objects().Single(g => g.name.EndsWith("(Clone)") && g.transform.eulerAngles.y > 179 && g != first);
-		int a = System.Array.IndexOf(kinds, first.name);
-		Assert.Equal(a + 1 < 4 ? a + 1 : 0, System.Array.IndexOf(kinds, second.name));
+		Assert.Equal(new[] { "TRF_Bus(Clone)", "TRF_Truck(Clone)" }, new[] { first.name, second.name });
 		Game.Do("frames " + (int)((70 - wait) * 30 - 6));
 		Assert.True(first != null);
 		Game.Do("frames 6");
