@@ -11,8 +11,8 @@ public class FreeMoneyControl : MonoBehaviour {
 	void Start () {
 		assetString = PlayerPrefs.GetString("assetString");
 		TextAsset json = (TextAsset)Resources.Load(assetString, typeof(TextAsset));
-		lblFreeMoney.text = "" + (string)JSON.Parse(json.text)["LevelSelect"]["free_money"];
-		lblWatchVideo.text = "" + (string)JSON.Parse(json.text)["LevelSelect"]["watch_video_static"];
+		lblFreeMoney.text = "" + JSON.Parse(json.text)["LevelSelect"]["free_money"];
+		lblWatchVideo.text = "" + JSON.Parse(json.text)["LevelSelect"]["watch_video_static"];
 	}
 	
 	// Update is called once per frame

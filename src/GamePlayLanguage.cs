@@ -25,20 +25,20 @@ public class GamePlayLanguage : MonoBehaviour {
 		
 		assetString = PlayerPrefs.GetString("assetString");
 		TextAsset json = (TextAsset)Resources.Load(assetString, typeof(TextAsset));
-		lblPlayAgain.text = "" + (string)JSON.Parse(json.text)["GamePlay"]["play_again"];
-		lblPlayAgain2.text = "" + (string)JSON.Parse(json.text)["GamePlay"]["play_again"];
-		lblSelectMission.text = "" + (string)JSON.Parse(json.text)["GamePlay"]["select_mission"];
-		lblSelectMission2.text = "" + (string)JSON.Parse(json.text)["GamePlay"]["select_mission"];
-		lblMainMenu.text = "" + (string)JSON.Parse(json.text)["GamePlay"]["main_menu"];
-		lblMainMenu2.text = "" + (string)JSON.Parse(json.text)["GamePlay"]["main_menu"];
-		lblContinuePause.text = "" + (string)JSON.Parse(json.text)["GamePlay"]["continue"];
-		lblrestartPause.text = "" + (string)JSON.Parse(json.text)["GamePlay"]["play_again"];
-		lblMainMenuPause.text = "" + (string)JSON.Parse(json.text)["GamePlay"]["main_menu"];
-		lblMissionFailed.text = "" + (string)JSON.Parse(json.text)["GamePlay"]["mission_failed"];
-		lblScore.text = "" + (string)JSON.Parse(json.text)["GamePlay"]["score"];
-		lblTime.text = "" + (string)JSON.Parse(json.text)["GamePlay"]["time"];
-		lblMoney.text = "" + (string)JSON.Parse(json.text)["GamePlay"]["money"];
-		lblTotalMoney.text = "" + (string)JSON.Parse(json.text)["GamePlay"]["total_money"];
+		lblPlayAgain.text = "" + JSON.Parse(json.text)["GamePlay"]["play_again"];
+		lblPlayAgain2.text = "" + JSON.Parse(json.text)["GamePlay"]["play_again"];
+		lblSelectMission.text = "" + JSON.Parse(json.text)["GamePlay"]["select_mission"];
+		lblSelectMission2.text = "" + JSON.Parse(json.text)["GamePlay"]["select_mission"];
+		lblMainMenu.text = "" + JSON.Parse(json.text)["GamePlay"]["main_menu"];
+		lblMainMenu2.text = "" + JSON.Parse(json.text)["GamePlay"]["main_menu"];
+		lblContinuePause.text = "" + JSON.Parse(json.text)["GamePlay"]["continue"];
+		lblrestartPause.text = "" + JSON.Parse(json.text)["GamePlay"]["play_again"];
+		lblMainMenuPause.text = "" + JSON.Parse(json.text)["GamePlay"]["main_menu"];
+		lblMissionFailed.text = "" + JSON.Parse(json.text)["GamePlay"]["mission_failed"];
+		lblScore.text = "" + JSON.Parse(json.text)["GamePlay"]["score"];
+		lblTime.text = "" + JSON.Parse(json.text)["GamePlay"]["time"];
+		lblMoney.text = "" + JSON.Parse(json.text)["GamePlay"]["money"];
+		lblTotalMoney.text = "" + JSON.Parse(json.text)["GamePlay"]["total_money"];
 	}
 	
 	// Update is called once per frame

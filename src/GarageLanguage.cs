@@ -25,18 +25,18 @@ public class GarageLanguage : MonoBehaviour {
 		assetString = PlayerPrefs.GetString("assetString");
 
 		TextAsset json = (TextAsset)Resources.Load(assetString, typeof(TextAsset));
-		lblLoading.text = "" + (string)JSON.Parse(json.text)["General"]["loading"];
-		lblBack.text = "" + (string)JSON.Parse(json.text)["General"]["back_static"];
-		lblBuyCar.text = "" + (string)JSON.Parse(json.text)["Garage"]["buy_static"];
-		lblSelectCar.text = "" + (string)JSON.Parse(json.text)["Garage"]["start_static"];
-		lblUnsificient.text = "" + (string)JSON.Parse(json.text)["Garage"]["unsificient_fund"];
-		lblAddMoney.text = "" + (string)JSON.Parse(json.text)["LevelSelect"]["add_money_static"];
-		lblOK.text = "" + (string)JSON.Parse(json.text)["General"]["okey"];
-		lblUsername.text = "" + (string)JSON.Parse(json.text)["General"]["username_static"];
+		lblLoading.text = "" + JSON.Parse(json.text)["General"]["loading"];
+		lblBack.text = "" + JSON.Parse(json.text)["General"]["back_static"];
+		lblBuyCar.text = "" + JSON.Parse(json.text)["Garage"]["buy_static"];
+		lblSelectCar.text = "" + JSON.Parse(json.text)["Garage"]["start_static"];
+		lblUnsificient.text = "" + JSON.Parse(json.text)["Garage"]["unsificient_fund"];
+		lblAddMoney.text = "" + JSON.Parse(json.text)["LevelSelect"]["add_money_static"];
+		lblOK.text = "" + JSON.Parse(json.text)["General"]["okey"];
+		lblUsername.text = "" + JSON.Parse(json.text)["General"]["username_static"];
 
 		if(PlayerPrefs.GetString("username").Length < 1)
 		{
-			lblUsernameMenu.text = "" + (string)JSON.Parse(json.text)["General"]["username_default"];
+			lblUsernameMenu.text = "" + JSON.Parse(json.text)["General"]["username_default"];
 		}
 
 		else

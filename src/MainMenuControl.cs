@@ -59,7 +59,7 @@ public class MainMenuControl : MonoBehaviour {
 		
 		TextAsset languageFile = (TextAsset)Resources.Load(assetString, typeof(TextAsset));
 		if(PlayerPrefs.GetString("username").Length < 1){
-			lblUsername.text = "" + (string)SimpleJSON.JSON.Parse(languageFile.text)["General"]["username_default"];
+			lblUsername.text = "" + SimpleJSON.JSON.Parse(languageFile.text)["General"]["username_default"];
 		}else{
 			lblUsername.text = "" + PlayerPrefs.GetString("username");
 		}
