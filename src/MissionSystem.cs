@@ -124,7 +124,7 @@ public class MissionSystem : MonoBehaviour
 				if(canTimer == false)
 				{
 					levelTime += Time.deltaTime;
-					lblLevelTime.text = string.Empty + levelTime.ToString("F0");
+					lblLevelTime.text = "" + levelTime.ToString("F0");
 				}
 			}
 			else
@@ -151,7 +151,7 @@ public class MissionSystem : MonoBehaviour
 				isAmbulance = false;
 				gimmeMoney = 10;
 				levelTime = 1;
-				levelTimes[0] = 0200;
+				levelTimes[0] = 200;
 				levelStarted = true;
 					car7.transform.localEulerAngles = new Vector3(0, 90, 0);
 					
@@ -170,7 +170,7 @@ public class MissionSystem : MonoBehaviour
 		{
 			isAmbulance = currentLevel == 1 || currentLevel == 3 || currentLevel == 8;
 			levelTime = 1;
-			levelTimes[currentLevel] = 0200;
+			levelTimes[currentLevel] = 200;
 			levelStarted = true;
 			moveCars = true;
 			updateOnce = true;
@@ -356,10 +356,10 @@ public class MissionSystem : MonoBehaviour
 				
 			}
 		
-			lblTime.text = string.Empty + tempTime.ToString();
-			lblScore.text = string.Empty + tempScore.ToString();
-			lblMoney.text = string.Empty + tempMoney.ToString();
-			lblTotalMoney.text = string.Empty + tempTotalMoney.ToString();
+			lblTime.text = "" + tempTime.ToString();
+			lblScore.text = "" + tempScore.ToString();
+			lblMoney.text = "" + tempMoney.ToString();
+			lblTotalMoney.text = "" + tempTotalMoney.ToString();
 			
 		}
 	}
@@ -394,32 +394,18 @@ public class MissionSystem : MonoBehaviour
 		steeringWheel.SetActive(false);
 	}
 	int CalculateScore(int leveltime, int completeTime){
-		
-		int value = 0;
-		
-		value = ((leveltime + completeTime) * (10 * (currentLevel + 1))) + 050 ;
-		
-		return value;
+		return ((leveltime + completeTime) * (10 * (currentLevel + 1))) + 50;
 	}
 	
 	int CalculateMoney(int leveltime, int completeTime){
-		
-		int value = 0;
-		
-		value = ((leveltime + completeTime) * (2 * (currentLevel + 1)));
-		return value;
+		return ((leveltime + completeTime) * (2 * (currentLevel + 1)));
 	}
 	
 	int CalculateTime(int leveltime, int completeTime){
-		
-		int value = 0;
-		
-		value = leveltime -  completeTime;
-		
-		return value;
+		return leveltime - completeTime;
 	}
 	
-	public UnityEngine.GameObject heartObject;
+	public GameObject heartObject;
 	public UIButton btnEndRestart;
 	public UIButton btnEndMainMenu;
 	public UIButton btnEndSelectMission;
