@@ -23,9 +23,9 @@ public class GarageButtonControl : MonoBehaviour {
 		// async is set whenever showLoading is true.
 		if(gameObject.name == "btnPlay" && showLoading){
 			Debug.Log("PROGRESS" + async.progress);
-			// The scale ratio is 1. The right anchor moves from -435 at progress 0 to 0 at full,
+			// The right anchor moves from -435 at progress 0 to 0 at full,
 			// e.g. progress 0.5 gives -217.5.
-			loadingBar.rightAnchor.Set(1, -435 + (async.progress * (loadingBarScale/loadingBarScale) * loadingBarScale)); 
+			loadingBar.rightAnchor.Set(1, -loadingBarScale + async.progress * loadingBarScale); 
 		}
 	}
 

@@ -4,8 +4,8 @@ public class H_math : MonoBehaviour
 {
 	private static float[] sincostable = new float[360];			// Таблица синусов по градусам для вычислений Sin и Cos
 	
-	public static float PI2 = 6.2831855f;
-	public static float PI = 3.1415927f;
+	public static float PI2 = Mathf.PI * 2;
+	public static float PI = Mathf.PI;
 	// ------------------------------
 	
 	// >----------------------------

@@ -46,7 +46,7 @@ public class LevelAnimControl : MonoBehaviour {
 			}
 		}
 
-		GameObject tempMan = Instantiate(manObject, manPosition.transform.position, manPosition.transform.rotation) as GameObject;
+		Instantiate(manObject, manPosition.transform.position, manPosition.transform.rotation);
 
 		// Countdown of ten seconds, decreased in Update.
 		timer = 10;

@@ -34,7 +34,7 @@ public class LevelSelectButtonControl : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if(isLoading){
-			loadingBar.rightAnchor.Set(1, -435 + async.progress*loadingBarScale/loadingBarScale*loadingBarScale);
+			loadingBar.rightAnchor.Set(1, -loadingBarScale + async.progress*loadingBarScale);
 		}
 		
 		if(Input.touchCount >= 5){
@@ -127,11 +127,11 @@ public class LevelSelectButtonControl : MonoBehaviour {
 		}
 		if (UICamera.hoveredObject.name == "btnSelectAvatar") {
 			if(Application.loadedLevelName == "00MainMenu"){
-				MainMenuAvatarControl.currentAvatarZ ++;
-				if (MainMenuAvatarControl.currentAvatarZ >= 12) {
-					MainMenuAvatarControl.currentAvatarZ = 0;
+				MainMenuAvatarControl.currentAvatar ++;
+				if (MainMenuAvatarControl.currentAvatar >= 12) {
+					MainMenuAvatarControl.currentAvatar = 0;
 				}
-				PlayerPrefs.SetInt("avatar", MainMenuAvatarControl.currentAvatarZ);
+				PlayerPrefs.SetInt("avatar", MainMenuAvatarControl.currentAvatar);
 			}else{
 				LevelSelectControl.currentAvatar ++;
 				if (LevelSelectControl.currentAvatar >= 12) {

@@ -84,7 +84,7 @@ public class SphericalMoveNPC : MonoBehaviour {
 	{		
 		myTrans.position += myTrans.forward * Time.deltaTime * moveSpeed;		// вперед
 		rawRotation = Quaternion.Slerp (myTrans.rotation, Quaternion.LookRotation (moveTarget - myTrans.position), moveSpeed * 0.3f * Time.deltaTime);
-		myTrans.rotation = new Quaternion(rawRotation.x, rawRotation.y, rawRotation.z, rawRotation.w);
+		myTrans.rotation = rawRotation;
 	}
 	
 	 IEnumerator OrientationEnemy()

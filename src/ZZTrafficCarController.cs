@@ -120,7 +120,7 @@ public class ZZTrafficCarController : MonoBehaviour {
 
         if (c.gameObject.tag == "ZZStabilize") {
             EnableAllSensors();
-            gameObject.transform.position = new Vector3(c.GetComponent<ZZTrafficRoadStabilizer>().finalPosition.x, c.GetComponent<ZZTrafficRoadStabilizer>().finalPosition.y, c.GetComponent<ZZTrafficRoadStabilizer>().finalPosition.z);
+            gameObject.transform.position = c.GetComponent<ZZTrafficRoadStabilizer>().finalPosition;
             gameObject.transform.localEulerAngles = new Vector3(transform.localEulerAngles.x, c.GetComponent<ZZTrafficRoadStabilizer>().finalRotation.y, transform.localEulerAngles.z);
         }
 
