@@ -1,4 +1,4 @@
-// Jobs 8-10 in 04NewCityLow: driving, the fuel menu, mission play; then the rules they rest on.
+// 04NewCityLow: driving, the fuel menu, mission play; then the rules they rest on.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -19,8 +19,8 @@ public class CityTests {
 	static bool Active(string name) { return Game.Obj(name).activeInHierarchy; }
 	static int Money() { return PlayerPrefs.GetInt("totalMoney"); }
 
-	[Fact] // Job 8: gas moves the car and burns fuel, the wheel turns it, the brake stops it, the camera button changes view.
-	public void Job8_DriveWithPadsWheelAndCamera() {
+	[Fact] // Gas moves the car and burns fuel, the wheel turns it, the brake stops it, the camera button changes view.
+	public void DriveWithPadsWheelAndCamera() {
 		City();
 		Game.Do("press Gas Pad\nframes 60");
 		Assert.InRange(Speed(), 11.5f, 12.5f);
@@ -38,8 +38,8 @@ public class CityTests {
 		Assert.Empty(Host.exceptions);
 	}
 
-	[Fact] // Job 9: the fuel button opens the menu with the coins; a half tank costs 150 and adds 50, then the menu closes.
-	public void Job9_BuyHalfTank() {
+	[Fact] // The fuel button opens the menu with the coins; a half tank costs 150 and adds 50, then the menu closes.
+	public void BuyHalfTank() {
 		City(("totalMoney", 400));
 		DALMEMEXCarController.fuel = 30;
 		Game.Do("click btnFuel\nframes 1");
@@ -53,8 +53,8 @@ public class CityTests {
 		Assert.Empty(Host.exceptions);
 	}
 
-	[Fact] // Job 10: at the level end (level time 3 of 200) score (200+3)*10+50, money (200+3)*2, time 200-3 count up; total and score saved.
-	public void Job10_LevelEndCountsAndSaves() {
+	[Fact] // At the level end (level time 3 of 200) score (200+3)*10+50, money (200+3)*2, time 200-3 count up; total and score saved.
+	public void LevelEndCountsAndSaves() {
 		City(("totalMoney", 400));
 		Game.Do("frames 60\ntrigger PlayerTrigger PointTrigger enter\nframes 1\ntrigger PlayerTrigger LevelEndTrigger enter\nframes 3");
 		Assert.True(Active("LevelEndMenu"));

@@ -1,4 +1,4 @@
-// Jobs 12-15: waypoint bots, the camera demo, free look, the colour-ramp effect; and the rules under them.
+// Waypoint bots, the camera demo, free look, the colour-ramp effect; and the rules under them.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -15,8 +15,8 @@ public class DemoTests {
 		Game.Start("Sample");
 	}
 
-	[Fact]	// Job 12: the editor's buttons add a cross, a way with WPs, an end cross, turn arrows, swap the WP view; gizmos draw it.
-	public void Job12_EditorBuildsWaysAndGizmos() {
+	[Fact]	// The editor's buttons add a cross, a way with WPs, an end cross, turn arrows, swap the WP view; gizmos draw it.
+	public void EditorBuildsWaysAndGizmos() {
 		Game.Start("Waypoints");
 		CreateWPoints net = Game.Get<CreateWPoints>("Waypoints");
 		CrossPoint a = Game.Get<CrossPoint>("CrossWP");
@@ -53,8 +53,8 @@ public class DemoTests {
 		Assert.Empty(Host.exceptions);
 	}
 
-	[Fact]	// Job 12: the bots walk the network; the spherical bot turns its up to the planet; a slow area slows a bot, a stop area stops it.
-	public void Job12_BotsWalkTheNetwork() {
+	[Fact]	// The bots walk the network; the spherical bot turns its up to the planet; a slow area slows a bot, a stop area stops it.
+	public void BotsWalkTheNetwork() {
 		Random.seed = 1;
 		Game.Start("Waypoints");
 		List<GameObject> crosses = Game.Get<CreateWPoints>("Waypoints").CrossWPs.ToList();
@@ -92,8 +92,8 @@ public class DemoTests {
 		for (int i = 2; i < visits.Count; i++) Assert.NotEqual(visits[i - 2], visits[i]);
 	}
 
-	[Fact]	// Job 13: keys 1-4 switch the camera, Q locks it, tilt turns it, the cursor follows the ground point, the truck sways.
-	public void Job13_CameraDemo() {
+	[Fact]	// Keys 1-4 switch the camera, Q locks it, tilt turns it, the cursor follows the ground point, the truck sways.
+	public void CameraDemo() {
 		StartSample();
 		Game.Do("frames 30");
 		Near(new Vector3(0, 3, -8), Pos("MainCamera"));
@@ -120,8 +120,8 @@ public class DemoTests {
 		Assert.Empty(Host.exceptions);
 	}
 
-	[Fact]	// Job 13: Space shakes once and it dies out; E shakes only while held.
-	public void Job13_Shakes() {
+	[Fact]	// Space shakes once and it dies out; E shakes only while held.
+	public void Shakes() {
 		StartSample();
 		Game.Do("frames 60");
 		Vector3 rest = Pos("MainCamera");
@@ -136,8 +136,8 @@ public class DemoTests {
 		Assert.Empty(Host.exceptions);
 	}
 
-	[Fact]	// Job 14: once the dialog is closed and two seconds have passed the mouse turns the free-look camera.
-	public void Job14_FreeLook() {
+	[Fact]	// Once the dialog is closed and two seconds have passed the mouse turns the free-look camera.
+	public void FreeLook() {
 		StartSample();
 		Game.Do("click DialogPanel\nframes 61\nmouse 2 1\nframes 1");
 		Assert.False(Game.Obj("DialogPanel").activeSelf);
@@ -157,8 +157,8 @@ public class DemoTests {
 		Near(new Vector3(300, 0, 0), Game.Obj("FreeLookCamera").transform.eulerAngles, 0.01f);
 	}
 
-	[Fact]	// Job 15: every frame the main camera's picture goes through the ramp material, and a new ramp shows at once.
-	public void Job15_ColourRamp() {
+	[Fact]	// Every frame the main camera's picture goes through the ramp material, and a new ramp shows at once.
+	public void ColourRamp() {
 		StartSample();
 		ColorCorrectionEffect fx = Game.Get<ColorCorrectionEffect>("MainCamera");
 		Game.Do("frames 2");

@@ -1,4 +1,4 @@
-// Jobs 1-7: start-up, main menu, mission select, garage, store, settings, level intro; and the rules under them.
+// Start-up, main menu, mission select, garage, store, settings, level intro; and the rules under them.
 using System;
 using System.Linq;
 using System.Reflection;
@@ -41,8 +41,8 @@ public class MenuTests {
 		((Action<GooglePurchase>)succeeded.GetValue(null))(new GooglePurchase { productId = sku });
 	}
 
-	[Fact]	// Job 1: splash → main menu with push, analytics and music; the music survives loads and stays single; Loading → main menu; a weak device → low quality.
-	public void Job1_StartUp() {
+	[Fact]	// Splash → main menu with push, analytics and music; the music survives loads and stays single; Loading → main menu; a weak device → low quality.
+	public void StartUp() {
 		OneSignal.notificationDelegate = null;
 		Game.Start("Splash");
 		Game.Do("frames 20");
@@ -64,8 +64,8 @@ public class MenuTests {
 		Clean();
 	}
 
-	[Fact]	// Job 2: labels, default username, money, avatar, Lite flags; next avatar wraps 12 → 1; Start shows an interstitial and opens the garage.
-	public void Job2_MainMenu() {
+	[Fact]	// Labels, default username, money, avatar, Lite flags; next avatar wraps 12 → 1; Start shows an interstitial and opens the garage.
+	public void MainMenu() {
 		At("00MainMenu", false, ("totalMoney", 1234), ("avatar", 11), ("isPro", 1));
 		Game.Do("frames 1");
 		Assert.Equal("PLAY", Game.Text("lbl_play"));
@@ -85,8 +85,8 @@ public class MenuTests {
 		Clean();
 	}
 
-	[Fact]	// Job 3: mission 0 open with its title and money; mission 1 locked until mission 0 has a score; then select goes straight to the intro.
-	public void Job3_MissionSelect() {
+	[Fact]	// Mission 0 open with its title and money; mission 1 locked until mission 0 has a score; then select goes straight to the intro.
+	public void MissionSelect() {
 		At("01LevelSelectPro", true, ("totalMoney", 700), ("level2Score", 42));
 		Game.Do("frames 1");
 		Assert.Equal("FREE DRIVE", Game.Text("levelTitle"));
@@ -134,8 +134,8 @@ public class MenuTests {
 		Clean();
 	}
 
-	[Fact]	// Job 4: next car shows its price; buy with enough coins owns it; without, the insufficient-funds panel; Play saves the car and opens the intro.
-	public void Job4_Garage() {
+	[Fact]	// Next car shows its price; buy with enough coins owns it; without, the insufficient-funds panel; Play saves the car and opens the intro.
+	public void Garage() {
 		At("03Garage", false, ("totalMoney", 3000));
 		Vector3 cam = Game.Obj("Main Camera").transform.position;
 		Game.Do("frames 1");
@@ -194,8 +194,8 @@ public class MenuTests {
 		Clean();
 	}
 
-	[Fact]	// Job 5: labels; a buy goes to billing, which answers unpaid: money stays; back to the main menu showing it.
-	public void Job5_Store() {
+	[Fact]	// Labels; a buy goes to billing, which answers unpaid: money stays; back to the main menu showing it.
+	public void Store() {
 		At("02Store", false, ("totalMoney", 100));
 		Game.Do("frames 1");
 		Assert.Equal("20,000 COINS", Game.Text("lbl_20kMoney"));
@@ -238,8 +238,8 @@ public class MenuTests {
 		Clean();
 	}
 
-	[Fact]	// Job 6: control, music, sound and graphics toggles show and save; music off removes the menu music for good; back.
-	public void Job6_Settings() {
+	[Fact]	// Control, music, sound and graphics toggles show and save; music off removes the menu music for good; back.
+	public void Settings() {
 		Game.Start("00MainMenu");
 		Game.Do("frames 1\nclick btnSettings\nframes 2");
 		Assert.Equal("WHEEL", Game.Text("lbl_control"));
@@ -277,8 +277,8 @@ public class MenuTests {
 		Assert.False(Game.Get<UISprite>("btnHorn").enabled);
 	}
 
-	[Fact]	// Job 7: the chosen car and the driver spawn, the camera clip plays once, cars pass, the helper slides in and the panel rises; 10 s → gameplay.
-	public void Job7_LevelIntro() {
+	[Fact]	// The chosen car and the driver spawn, the camera clip plays once, cars pass, the helper slides in and the panel rises; 10 s → gameplay.
+	public void LevelIntro() {
 		At("06LevelAnim", false, ("selectedCar", 5));
 		Game.Do("frames 60");
 		Assert.Equal(Game.Obj("carPosition").transform.position, Game.Obj("Car5(Clone)").transform.position);

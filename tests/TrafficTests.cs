@@ -1,4 +1,4 @@
-// Job 11, city traffic in 04NewCityLow: ZZ and TRF cars, areas, generators, lights, pedestrians, debug buttons.
+// City traffic in 04NewCityLow: ZZ and TRF cars, areas, generators, lights, pedestrians, debug buttons.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -16,7 +16,7 @@ public class TrafficTests {
 	static int Clones(float y) { return Host.Objects().Count(g => g.name.EndsWith("(Clone)") && Mathf.Abs(g.transform.eulerAngles.y - y) < 1); }
 
 	[Fact] // The player drives into the areas: cars show and move, the debug buttons switch cameras and restart.
-	public void Job11_TrafficRunsInTheCity() {
+	public void TrafficRunsInTheCity() {
 		Game.Start("04NewCityLow", false, ("assetString", "English"));
 		MissionSystem.moveCars = true;
 		Game.Do("trigger PlayerTrigger AREA1 enter\ntrigger PlayerTrigger AREA2 enter\nframes 1\ntrigger ZZCar1 ZZTrafficArea enter\nframes 30");
